@@ -26,8 +26,8 @@ namespace DrawMethod_RALNOTIX_ZJ_ZT_ZXL
 				// Slope offset: horizontal run of the end width at the given angle, e.g. ZXLW1 = 1
 				// and a = 30° gives 1 / 0.5 = 2. With a = 0 or 180 the sine is zero and the length
 				// becomes infinite.
-				double ZXLL_0 = d["ZXLW1"] / Math.Sin(angle);	//放坡长度
-				double ZXLL_1 = d["ZXLW2"] / Math.Sin(angle);	//放坡长度
+				double ZXLL_0 = ZXLW1 / Math.Sin(angle);	//放坡长度
+				double ZXLL_1 = ZXLW2 / Math.Sin(angle);	//放坡长度
 				double xx = d["x"], yy = d["y"], zz = d["z"];
 				// Top rectangle at depth -ZXLH1. Along x it runs from the outer edge of the first
 				// pile to the outer edge of the second, so each end overlaps a full pile diameter.
