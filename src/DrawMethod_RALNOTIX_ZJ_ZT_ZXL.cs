@@ -31,45 +31,45 @@ namespace DrawMethod_RALNOTIX_ZJ_ZT_ZXL
 				double xx = d["x"], yy = d["y"], zz = d["z"];
 				// Top rectangle at depth -ZXLH1. Along x it runs from the outer edge of the first
 				// pile to the outer edge of the second, so each end overlaps a full pile diameter.
-				Point[] lockPoints = { new Point(-ZXLL_0-halfZJD, -halfZXLL, -ZXLH1), new Point(-ZXLL_0- halfZJD, halfZXLL, -ZXLH1),  new Point(ZXLL_1-ZXLL_0+ halfZJD, halfZXLL, -ZXLH1), new Point(ZXLL_1-ZXLL_0+ halfZJD, -halfZXLL, -ZXLH1) };
-				Point[] lockPoints1= { new Point(-ZXLL_0 - halfZJD, -halfZXLL, -ZXLH1-ZXLH2), new Point(-ZXLL_0 - halfZJD, halfZXLL, -ZXLH1 - ZXLH2), new Point(ZXLL_1 - ZXLL_0 + halfZJD, halfZXLL, -ZXLH1 - ZXLH2), new Point(ZXLL_1 - ZXLL_0 + halfZJD, -halfZXLL, -ZXLH1 - ZXLH2) };
+				Point[] topPoints = { new Point(-ZXLL_0-halfZJD, -halfZXLL, -ZXLH1), new Point(-ZXLL_0- halfZJD, halfZXLL, -ZXLH1),  new Point(ZXLL_1-ZXLL_0+ halfZJD, halfZXLL, -ZXLH1), new Point(ZXLL_1-ZXLL_0+ halfZJD, -halfZXLL, -ZXLH1) };
+				Point[] bottomPoints= { new Point(-ZXLL_0 - halfZJD, -halfZXLL, -ZXLH1-ZXLH2), new Point(-ZXLL_0 - halfZJD, halfZXLL, -ZXLH1 - ZXLH2), new Point(ZXLL_1 - ZXLL_0 + halfZJD, halfZXLL, -ZXLH1 - ZXLH2), new Point(ZXLL_1 - ZXLL_0 + halfZJD, -halfZXLL, -ZXLH1 - ZXLH2) };
 				// The outlines are only loft sections; they are deleted once the solid exists.
-				ulong id0 = CCreateObject.CreatePline(ref lockPoints[0], lockPoints.Length, true);
-				ulong id1 = CCreateObject.CreatePline(ref lockPoints1[0], lockPoints1.Length, true);
+				ulong id0 = CCreateObject.CreatePline(ref topPoints[0], topPoints.Length, true);
+				ulong id1 = CCreateObject.CreatePline(ref bottomPoints[0], bottomPoints.Length, true);
 				ulong[] ids = { id0, id1 };
-				ulong cylinderId = CCreateObject.LoftSolid(ref ids[0], ids.Length);
+				ulong beamId = CCreateObject.LoftSolid(ref ids[0], ids.Length);
 				foreach (var id in ids) CCreateObject.ObjectDelete(id);
-				CCreateObject.ObjectTransform_Z(cylinderId, radian);
-				CCreateObject.ObjectMove(cylinderId, new Point(), new Point(xx, yy, zz));
+				CCreateObject.ObjectTransform_Z(beamId, radian);
+				CCreateObject.ObjectMove(beamId, new Point(), new Point(xx, yy, zz));
 				// The pile cylinder is lofted at the origin with the same depths as the beam and
 				// gets the same rotation and move, so it lines up with the beam end.
-				ulong cylinderId0 = CCreateObject.CreateCircle(new Point(-ZXLL_0 - halfZJD, 0, -ZXLH1), halfZJD);
-				ulong cylinderId1 = CCreateObject.CreateCircle(new Point(-ZXLL_0 - halfZJD, 0, -ZXLH1- ZXLH2), halfZJD);
-				ulong[] ids1 = {cylinderId0, cylinderId1};
-				ulong cylinderId2 = CCreateObject.LoftSolid(ref ids1[0], ids1.Length);
+				ulong circleId0 = CCreateObject.CreateCircle(new Point(-ZXLL_0 - halfZJD, 0, -ZXLH1), halfZJD);
+				ulong circleId1 = CCreateObject.CreateCircle(new Point(-ZXLL_0 - halfZJD, 0, -ZXLH1- ZXLH2), halfZJD);
+				ulong[] ids1 = {circleId0, circleId1};
+				ulong pileId0 = CCreateObject.LoftSolid(ref ids1[0], ids1.Length);
 				foreach (var id in ids1) CCreateObject.ObjectDelete(id);
-				CCreateObject.ObjectTransform_Z(cylinderId2, radian);
-				CCreateObject.ObjectMove(cylinderId2, new Point(), new Point(xx, yy, zz));
-				ulong cylinderId3 = CCreateObject.CreateCircle(new Point(ZXLL_1 - ZXLL_0 + halfZJD, 0, -ZXLH1), halfZJD);
-				ulong cylinderId4 = CCreateObject.CreateCircle(new Point(ZXLL_1 - ZXLL_0 + halfZJD, 0, -ZXLH1 - ZXLH2), halfZJD);
-				ulong[] ids2 = { cylinderId3, cylinderId4 };
-				ulong cylinderId5 = CCreateObject.LoftSolid(ref ids2[0], ids2.Length);
+				CCreateObject.ObjectTransform_Z(pileId0, radian);
+				CCreateObject.ObjectMove(pileId0, new Point(), new Point(xx, yy, zz));
+				ulong circleId2 = CCreateObject.CreateCircle(new Point(ZXLL_1 - ZXLL_0 + halfZJD, 0, -ZXLH1), halfZJD);
+				ulong circleId3 = CCreateObject.CreateCircle(new Point(ZXLL_1 - ZXLL_0 + halfZJD, 0, -ZXLH1 - ZXLH2), halfZJD);
+				ulong[] ids2 = { circleId2, circleId3 };
+				ulong pileId1 = CCreateObject.LoftSolid(ref ids2[0], ids2.Length);
 				foreach (var id in ids2) CCreateObject.ObjectDelete(id);
-				CCreateObject.ObjectTransform_Z(cylinderId5, radian);
-				CCreateObject.ObjectMove(cylinderId5, new Point(), new Point(xx, yy, zz));
-				ulong[] ids3 = { cylinderId, cylinderId2 };
+				CCreateObject.ObjectTransform_Z(pileId1, radian);
+				CCreateObject.ObjectMove(pileId1, new Point(), new Point(xx, yy, zz));
+				ulong[] ids3 = { beamId, pileId0 };
 				// BoolDiff takes the first id as the body and cuts the second from it; the result
 				// is then cut again by the other pile.
-				ulong cylinderId6 = CCreateObject.BoolDiff(ref ids3[0], ids3.Length);
-				ids3 = new ulong[] { cylinderId6, cylinderId5 };
-				ulong cylinderId7 = CCreateObject.BoolDiff(ref ids3[0], ids3.Length);
+				ulong cutBeamId = CCreateObject.BoolDiff(ref ids3[0], ids3.Length);
+				ids3 = new ulong[] { cutBeamId, pileId1 };
+				ulong tieBeamId = CCreateObject.BoolDiff(ref ids3[0], ids3.Length);
 				foreach (var i in s)
-					Tools.AddXData(cylinderId7, i.Key, i.Value);
+					Tools.AddXData(tieBeamId, i.Key, i.Value);
 				foreach (var i in d)
-					Tools.AddXData(cylinderId7, i.Key, i.Value.ToString());
+					Tools.AddXData(tieBeamId, i.Key, i.Value.ToString());
 				// Throws if the color key is absent or not a valid web colour name or hex value.
 				Color color = (Color)new WebColorConverter().ConvertFromString(s["color"]);
-				Tools.SetObjectColor(cylinderId7, color.R, color.G, color.B);
+				Tools.SetObjectColor(tieBeamId, color.R, color.G, color.B);
 			});
 		}
 
